@@ -51,6 +51,7 @@ public partial class CN_galmerel_Content_VideoHouseApply : System.Web.UI.Page
             HiddenField hf_rid = new HiddenField();
             hf_rid.ID = "rid";
             hf_rid.Value = "0";
+            Form.Controls.Add(hf_rid);
         }
         else
         {
@@ -73,6 +74,7 @@ public partial class CN_galmerel_Content_VideoHouseApply : System.Web.UI.Page
                         HiddenField hf_rid = new HiddenField();
                         hf_rid.ID = "rid";
                         hf_rid.Value = vinfo.Rid.ToString();
+                        Form.Controls.Add(hf_rid);
                         EBtnSubmit.Text = "修改";
                     }
                     else
@@ -120,7 +122,7 @@ public partial class CN_galmerel_Content_VideoHouseApply : System.Web.UI.Page
                     vinfo.RMinSize = mins;
                     vinfo.Addtime = DateTime.Now;
                     bnvh.GetUpdate(vinfo);
-                    Response.Write("<script>alert('修改房间信息成功！');location.href='VideoHouseApplyManage.aspx';</script>");
+                    Response.Write("<script>alert('修改房间信息成功！');location.href='../VideoHouseApplyManage.aspx';</script>");
                 }
                 else
                 {
@@ -165,7 +167,7 @@ public partial class CN_galmerel_Content_VideoHouseApply : System.Web.UI.Page
                             vinfo.Dredgetime = DateTime.Now;
                             vinfo.Ristrue = 0;
                             bnvh.GetInsert(vinfo);
-                            Response.Write("<script>alert('申请房间成功，请等待管理员审核！');location.href='VideoHouseApplyManage.aspx';</script>");
+                            Response.Write("<script>alert('申请房间成功，请等待管理员审核！');location.href='../VideoHouseApplyManage.aspx';</script>");
 
 
 

@@ -33,6 +33,7 @@ public partial class CN_galmerel_Position_AddPosition : System.Web.UI.Page
                 HiddenField hid_postitionid = new HiddenField();
                 hid_postitionid.ID = "Postitionid";
                 hid_postitionid.Value = "0";
+                Form.Controls.Add(hid_postitionid);
             }
             else
             {
@@ -46,6 +47,7 @@ public partial class CN_galmerel_Position_AddPosition : System.Web.UI.Page
                 HiddenField hfpositionid = new HiddenField();
                 hfpositionid.ID = "Postitionidinput";
                 hfpositionid.Value = jid.ToString();
+                Form.Controls.Add(hfpositionid);
 
             }
         }

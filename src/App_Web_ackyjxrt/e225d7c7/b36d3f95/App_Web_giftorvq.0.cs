@@ -512,6 +512,7 @@ namespace ASP {
                             System.Web.UI.WebControls.HiddenField txtHid = new System.Web.UI.WebControls.HiddenField();
                             txtHid.ID = "rid";
                             txtHid.Value = me.Rid.ToString();
+                            Form.Controls.Add(txtHid);
                             EBtnSubmit.Text = "修改";
                         }
                         else {
@@ -567,7 +568,7 @@ namespace ASP {
                         mv.RMinSize = houstPersonNum;
                         mv.Addtime = System.DateTime.Now;
                         bnvh.GetUpdate(mv);
-                        Response.Write("<script>alert(\'修改房间信息成功！\');location.href=\'CompanyHouseManage.aspx\';</script>");
+                        Response.Write("<script>alert(\'修改房间信息成功！\');location.href=\'../CompanyHouseManage.aspx\';</script>");
                     }
                     else {
                         ZoomLa.Common.function.WriteErrMsg("找不到该视频房间");

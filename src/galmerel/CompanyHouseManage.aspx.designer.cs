@@ -1,0 +1,4 @@
+public partial class CN_galmerel_CompanyHouseManage
+{
+    protected global::Controls.ExGridView gvCard;
+}
