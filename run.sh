@@ -6,11 +6,12 @@
 set -e
 cd "$(dirname "$0")"
 ROOT=$PWD
-if ! command -v mcs >/dev/null || ! command -v fastcgi-mono-server4 >/dev/null || ! command -v nginx >/dev/null \
-   || ! command -v pg_ctlcluster >/dev/null; then
+for tool in mcs fastcgi-mono-server4 nginx pg_ctlcluster curl; do
+    command -v $tool >/dev/null && continue
     apt-get update
-    DEBIAN_FRONTEND=noninteractive apt-get install -y mono-devel mono-fastcgi-server4 nginx-light postgresql
-fi
+    DEBIAN_FRONTEND=noninteractive apt-get install -y mono-devel mono-fastcgi-server4 nginx-light postgresql curl
+    break
+done
 service postgresql start
 pgsql() { su postgres -c "psql -qtA -c \"$1\""; }
 [ "$(pgsql "select 1 from pg_roles where rolname='galmerel'")" = 1 ] || pgsql "create user galmerel password 'galmerel'"
@@ -33,5 +34,5 @@ if [ "$1" != test ]; then
     wait $MONO
     exit
 fi
-until curl -s -o /dev/null http://127.0.0.1:8080/CN/; do sleep 1; done
+for i in $(seq 60); do curl -sf -o /dev/null -u person:person http://127.0.0.1:8080/CN/galmerel/Content/Invite.aspx && break; sleep 1; done
 dotnet test tests

@@ -692,6 +692,9 @@ namespace ASP {
                             ZoomLa.Model.M_VideoInfo mv = bnvi.GetSelect(ZoomLa.Common.DataConverter.CLng(Request.QueryString["ID"]));
                             mnvi.Vid = mv.Vid;
                             mnvi.Uploadtime = mv.Uploadtime;
+                            mnvi.VidClass = mv.VidClass;
+                            mnvi.ComapnyID = mv.ComapnyID;
+                            mnvi.UserID = mv.UserID;
                             bnvi.GetUpdate(mnvi);
                         }
                         else {
