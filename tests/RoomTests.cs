@@ -10,9 +10,10 @@ public class RoomTests
         int id = await Apply(await AddPosition(Unique("职位")), room);
         Assert.Contains("未审核", await Get("company", "VideoHouseApplyManage.aspx"));
         string changed = Unique("新房间");
-        Assert.Contains("修改房间信息成功", await Post("company", "Content/VideoHouseApply.aspx?EidteID=" + id,
-            new[] { "txtHouseName=" + changed, "dlHousePersonNum=30", "EBtnSubmit=修改" }));
-        string list = await Get("company", "VideoHouseApplyManage.aspx");
+        string answer = await Post("company", "Content/VideoHouseApply.aspx?EidteID=" + id,
+            new[] { "txtHouseName=" + changed, "dlHousePersonNum=30", "EBtnSubmit=修改" });
+        Assert.Contains("修改房间信息成功", answer);
+        string list = await Next("company", "Content/VideoHouseApply.aspx", answer);
         Assert.Equal(id, Number(list, changed + "</td>.*?<td>30</td>.*?EidteID=(\\d+)"));
         Assert.DoesNotContain(room + "<", list);
         Assert.DoesNotContain(changed, await Get("company", "VideoHouseApplyManage.aspx?ID=" + id));
@@ -38,6 +39,8 @@ public class RoomTests
         string rooms = await Get("company", "CompanyHouseManage.aspx");
         Assert.Matches(room + "</td><td>" + job + "</td>.*?已审核.*?VideoChat.aspx\\?Rid=" + rid + "&Jid=" + jid, rooms.Replace("\n", ""));
         Assert.DoesNotContain(job, await Get("company", "Content/VideoHouseApply.aspx"));
+        await Get("company", "Position/PositionManage.aspx?menu=del&ID=" + jid);
+        Assert.Contains(room, await Get("company", "CompanyHouseManage.aspx"));
     }
 
     [Fact]
@@ -76,9 +79,10 @@ public class RoomTests
     {
         string room = Unique("房间"), changed = Unique("新房间");
         int rid = await Approve(await Apply(await AddPosition(Unique("职位")), room), room);
-        Assert.Contains("修改房间信息成功", await Post("company", "Content/VideoHouseEdit.aspx?EidteID=" + rid,
-            new[] { "txtHouseName=" + changed, "dlHousePersonNum=5", "EBtnSubmit=修改" }));
-        Assert.Equal(rid, Number(await Get("company", "CompanyHouseManage.aspx"), changed + "</td>.*?<td>5</td>.*?EidteID=(\\d+)"));
+        string answer = await Post("company", "Content/VideoHouseEdit.aspx?EidteID=" + rid,
+            new[] { "txtHouseName=" + changed, "dlHousePersonNum=5", "EBtnSubmit=修改" });
+        Assert.Contains("修改房间信息成功", answer);
+        Assert.Equal(rid, Number(await Next("company", "Content/VideoHouseEdit.aspx", answer), changed + "</td>.*?<td>5</td>.*?EidteID=(\\d+)"));
         Assert.DoesNotContain(changed, await Get("company", "CompanyHouseManage.aspx?ID=" + rid));
     }
 

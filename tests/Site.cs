@@ -54,9 +54,10 @@ static class Site
     /// <summary>The company applies for a room for its position jid; returns the application's id.</summary>
     public static async Task<int> Apply(int jid, string room)
     {
-        Assert.Contains("申请房间成功", await Post("company", "Content/VideoHouseApply.aspx",
-            new[] { "txtHouseName=" + room, "Position=" + jid, "dlHousePersonNum=10", "EBtnSubmit=申请" }));
-        return Number(await Get("company", "VideoHouseApplyManage.aspx"), room + "</td>.*?EidteID=(\\d+)");
+        string answer = await Post("company", "Content/VideoHouseApply.aspx",
+            new[] { "txtHouseName=" + room, "Position=" + jid, "dlHousePersonNum=10", "EBtnSubmit=申请" });
+        Assert.Contains("申请房间成功", answer);
+        return Number(await Next("company", "Content/VideoHouseApply.aspx", answer), room + "</td>.*?EidteID=(\\d+)");
     }
 
     /// <summary>The administrator approves the application; returns the room's id.</summary>
@@ -64,6 +65,13 @@ static class Site
     {
         Assert.Contains("审核通过成功", await Get("admin", "Content/VideoHouseVerify.aspx?menu=open&id=" + application));
         return Number(await Get("admin", "Content/GalmerelHouse.aspx"), room + "</td>.*?menu=del&amp;id=(\\d+)");
+    }
+
+    /// <summary>The page that the answer's script goes on to (location.href), opened as the browser would.</summary>
+    public static async Task<string> Next(string user, string path, string answer)
+    {
+        string target = Regex.Match(answer, "location.href='([^']*)'").Groups[1].Value;
+        return await Get(user, new Uri(new Uri(Root + path), target).AbsoluteUri.Substring(Root.Length));
     }
 
     static string Attribute(string tag, string name)
