@@ -5,7 +5,6 @@ namespace ZoomLa.Model
     public class M_UserInfo
     {
         public int UserID { get; set; }
-        public string UserName { get; set; }
         public int GroupID { get; set; }
         public bool IsNull { get; set; }
     }
@@ -13,7 +12,6 @@ namespace ZoomLa.Model
     public class M_Group
     {
         public int GroupID { get; set; }
-        public string GroupName { get; set; }
         public int CompanyGroup { get; set; }
     }
 
