@@ -49,6 +49,17 @@ public class PositionTests
     }
 
     [Fact]
+    public async Task AnotherUsersPositionIsNotChangedOrDeleted()
+    {
+        string name = Unique("职位");
+        int id = await AddPosition(name);
+        Assert.Contains("您没有权限修改此职位", await Post("person", "Position/AddPosition.aspx?PositionID=" + id,
+            new[] { "Jname=" + Unique("职位"), "Jnum=1", "Jadd=上海", "Jendtime=2027-02-28", "Jinfo=描述", "EBtnSubmit=提交" }));
+        await Get("person", "Position/PositionManage.aspx?menu=del&ID=" + id);
+        Assert.Contains(name, await Get("company", List));
+    }
+
+    [Fact]
     public async Task NameNotInUserTableIsRefused()
     {
         string page = await Get("admin", "Position/AddPosition.aspx");

@@ -30,6 +30,27 @@ public class RoomTests
     }
 
     [Fact]
+    public async Task AnotherCompanysApplicationAndRoomAreNotChangedOrDeleted()
+    {
+        string room = Unique("房间"), other = Unique("房间");
+        int id = await Apply(await AddPosition(Unique("职位")), room);
+        int rid = await Approve(await Apply(await AddPosition(Unique("职位")), other), other);
+        Assert.Contains("您没有权限删除此视频房间", await Get("company2", "VideoHouseApplyManage.aspx?ID=" + id));
+        Assert.Contains("您没有权限删除此视频房间", await Get("company2", "CompanyHouseManage.aspx?ID=" + rid));
+        Assert.Contains("您没有权限修改此视频房间", await Post("company2", "Content/VideoHouseEdit.aspx",
+            new[] { "rid=" + rid, "txtHouseName=" + Unique("房间"), "dlHousePersonNum=5", "EBtnSubmit=修改" }));
+        // company2 has no position that could have a room, then one
+        Assert.Contains("没有可申请视频房间的职位", await Post("company2", "Content/VideoHouseApply.aspx",
+            new[] { "txtHouseName=" + Unique("房间"), "dlHousePersonNum=5", "EBtnSubmit=申请" }));
+        int jid = await AddPosition(Unique("职位"), "company2");
+        Assert.Contains("您没有权限修改此视频房间", await Post("company2", "Content/VideoHouseApply.aspx",
+            new[] { "rid=" + id, "txtHouseName=" + Unique("房间"), "Position=" + jid, "dlHousePersonNum=5", "EBtnSubmit=申请" }));
+        await Get("company2", "Position/PositionManage.aspx?menu=del&ID=" + jid);
+        Assert.Contains(room, await Get("company", "VideoHouseApplyManage.aspx"));
+        Assert.Contains(other, await Get("company", "CompanyHouseManage.aspx"));
+    }
+
+    [Fact]
     public async Task ApprovedRoomIsListedWithEnterLinkAndLeavesTheApplyList()
     {
         string job = Unique("职位"), room = Unique("房间");

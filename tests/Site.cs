@@ -18,12 +18,13 @@ static class Site
         return await Send(user, request);
     }
 
-    /// <summary>Loads the page, then submits its form: its hidden fields, the given "name=value" fields and, if given, a file as FileUpload1.</summary>
+    /// <summary>Loads the page, then submits its form: its hidden fields (unless given), the given "name=value" fields and, if given, a file as FileUpload1.</summary>
     public static async Task<string> Post(string user, string path, string[] fields, string fileName = null, byte[] file = null)
     {
         var form = new MultipartFormDataContent();
         foreach (Match input in Regex.Matches(await Get(user, path), "<input type=\"hidden\"[^>]*>"))
-            form.Add(new StringContent(WebUtility.HtmlDecode(Attribute(input.Value, "value"))), Attribute(input.Value, "name"));
+            if (!fields.Any(field => field.StartsWith(Attribute(input.Value, "name") + "=")))
+                form.Add(new StringContent(WebUtility.HtmlDecode(Attribute(input.Value, "value"))), Attribute(input.Value, "name"));
         foreach (string field in fields)
             form.Add(new StringContent(field.Substring(field.IndexOf('=') + 1)), field.Substring(0, field.IndexOf('=')));
         if (file != null)
@@ -44,11 +45,11 @@ static class Site
         return prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
     }
 
-    public static async Task<int> AddPosition(string name)
+    public static async Task<int> AddPosition(string name, string user = "company")
     {
-        Assert.Contains("操作成功", await Post("company", "Position/AddPosition.aspx",
+        Assert.Contains("操作成功", await Post(user, "Position/AddPosition.aspx",
             new[] { "Jname=" + name, "Jnum=3", "Jadd=北京", "Jendtime=2027-01-31", "Jinfo=职位描述", "EBtnSubmit=提交" }));
-        return Number(await Get("company", "Position/PositionManage.aspx?txtPage=100"), name + "</td>.*?PositionID=(\\d+)");
+        return Number(await Get(user, "Position/PositionManage.aspx?txtPage=100"), name + "</td>.*?PositionID=(\\d+)");
     }
 
     /// <summary>The company applies for a room for its position jid; returns the application's id.</summary>

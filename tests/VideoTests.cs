@@ -50,6 +50,16 @@ public class VideoTests
     }
 
     [Fact]
+    public async Task AnotherUsersVideoIsNotChanged()
+    {
+        string title = Unique("宣传片");
+        int vid = await UploadedVideo(title);
+        Assert.Contains("您没有权限修改此视频", await Post("person", "Content/AddVideo.aspx?ID=" + vid, new[] { "txtVn=" + Unique("标题"), "txtVd=简介", "btnUpload=上传" }));
+        Assert.Contains("您没有权限修改此视频", await Upload("person", "Content/AddVideo.aspx?ID=" + vid, Unique("标题"), "c.mp4", new byte[] { 5 }));
+        Assert.Contains(title, await Get("company", "CompanyVideo.aspx"));
+    }
+
+    [Fact]
     public async Task PersonalUploadIsNotACompanyVideo()
     {
         string title = Unique("简历");

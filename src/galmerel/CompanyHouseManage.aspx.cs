@@ -25,6 +25,10 @@ public partial class CN_galmerel_CompanyHouseManage : System.Web.UI.Page
         {
             if (!string.IsNullOrEmpty(Request.QueryString["ID"]))
             {
+                if (vll.GetSelect(Convert.ToInt32(Request.QueryString["ID"])).ComapnyID != buser.GetLogin().UserID)
+                {
+                    function.WriteErrMsg("您没有权限删除此视频房间");
+                }
                 vll.GetDelete(Convert.ToInt32(Request.QueryString["ID"]));
                 Response.Write("<script>alert('删除成功！');</script>");
             }
@@ -131,9 +135,9 @@ public partial class CN_galmerel_CompanyHouseManage : System.Web.UI.Page
                 vll.GetDelete(Convert.ToInt32(Request.QueryString["ID"]));
                 Response.Write("<script>alert('删除成功！');</script>");
             }
-            int i = buser.GetLogin().UserID;
-            DataTable dd = vll.Select_Where("ComapnyID=" + i.ToString(), "*", "");
-            Bind(dd);
         }
+        int i = buser.GetLogin().UserID;
+        DataTable dd = vll.Select_Where("ComapnyID=" + i.ToString(), "*", "");
+        Bind(dd);
     }
 }

@@ -94,6 +94,11 @@ public partial class CN_galmerel_Content_VideoHouseApply : System.Web.UI.Page
 
     protected void EBtnSubmit_Click(object sender, EventArgs e)
     {
+        if (string.IsNullOrEmpty(Position.SelectedValue))
+        {
+            Response.Write("<script>alert('申请失败，没有可申请视频房间的职位！');history.back();</script>");
+            return;
+        }
         int jid = Convert.ToInt32(Position.SelectedValue);
         if (!string.IsNullOrEmpty(Request.Form["rid"]))
         {
@@ -116,6 +121,10 @@ public partial class CN_galmerel_Content_VideoHouseApply : System.Web.UI.Page
                             break;
                     }
                     M_VideoHouseApply vinfo = bnvh.GetSelect(DataConverter.CLng(Request.Form["rid"]));
+                    if (vinfo.ComapnyID != buser.GetLogin().UserID)
+                    {
+                        function.WriteErrMsg("您没有权限修改此视频房间");
+                    }
                     vinfo.Rname = txtHouseName.Text;
                     vinfo.ComapnyID = buser.GetLogin().UserID;
                     vinfo.RMaxSize = DataConverter.CLng(dlHousePersonNum.SelectedValue);

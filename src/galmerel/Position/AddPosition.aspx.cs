@@ -58,6 +58,8 @@ public partial class CN_galmerel_Position_AddPosition : System.Web.UI.Page
         if (jid > 0)
         {
             M_VJobInfo vinfo = vll.GetSelect(jid);
+            if (vinfo.JSclass != buser.GetLogin().UserID)
+                function.WriteErrMsg("您没有权限修改此职位");
             vinfo.Jaddtime = DateTime.Now;
             vinfo.Jname = Jname.Text;
             vinfo.Jnum = DataConverter.CLng(Jnum.Text);

@@ -36,6 +36,8 @@ public partial class CN_galmerel_Position_PositionManage : System.Web.UI.Page
             {
                 case "del":
                     int id = DataConverter.CLng(Request.QueryString["ID"]);
+                    if (vll.GetSelect(id).JSclass != mu.UserID)
+                        break;
                     this.vll.GetDelete(id);
                     this.vpp.Delete_Where("RJob=" + id);
                     break;
@@ -107,6 +109,8 @@ public partial class CN_galmerel_Position_PositionManage : System.Web.UI.Page
             {
                 case "del":
                     int id = DataConverter.CLng(Request.QueryString["ID"]);
+                    if (vll.GetSelect(id).JSclass != mu.UserID)
+                        break;
                     this.vll.GetDelete(id);
                     this.vpp.Delete_Where("RJob=" + id);
                     break;

@@ -135,10 +135,10 @@ namespace ASP {
                         Response.Write("<script>alert(\'删除成功\');</script>");
                     }
                 }
-                System.Data.DataTable dt = new System.Data.DataTable();
-                dt = bnvi.Select_All();
-                Bind(dt);
             }
+            System.Data.DataTable dt = new System.Data.DataTable();
+            dt = bnvi.Select_All();
+            Bind(dt);
         }
         
         protected new System.Web.Profile.DefaultProfile Profile {
@@ -255,7 +255,7 @@ namespace ASP {
             if ((mu.IsNull == true)) {
                 Response.Redirect("Login.aspx");
             }
-            if ((IsPostBack != true)) {
+            if ((IsPostBack == true)) {
                 System.Data.DataTable dt = bll.Select_Where(("ComapnyID=" + buser.GetLogin().UserID), "*", "");
                 Bind(dt);
                 Bind(dt);
@@ -441,9 +441,9 @@ namespace ASP {
                         }
                     }
                 }
-                System.Data.DataTable ds = bnvh.Select_Where("Ristrue=1", "*", "Rid desc");
-                Bind(ds);
             }
+            System.Data.DataTable ds = bnvh.Select_Where("Ristrue=1", "*", "Rid desc");
+            Bind(ds);
         }
     }
     
@@ -543,7 +543,7 @@ namespace ASP {
         protected void EBtnSubmit_Click(object sender, System.EventArgs e) {
             System.Data.DataTable dt;
             ZoomLa.Model.M_VideoHouse mv;
-            int vid = System.Convert.ToInt32(Position.SelectedValue);
+            int vid = ZoomLa.Common.DataConverter.CLng(Position.SelectedValue);
             if ((!(string.IsNullOrEmpty(Request.Form["rid"])) 
                         == true)) {
                 dt = bnvh.Select_Where(("RJob=" + vid), "RJob", "");
@@ -562,6 +562,10 @@ namespace ASP {
                                 break;
                         }
                         mv = hll.GetSelect(ZoomLa.Common.DataConverter.CLng(Request.Form["rid"]));
+                        if ((mv.ComapnyID != buser.GetLogin().UserID)) {
+                            ZoomLa.Common.function.WriteErrMsg("您没有权限修改此视频房间");
+                            return;
+                        }
                         mv.Rname = txtHouseName.Text;
                         mv.ComapnyID = buser.GetLogin().UserID;
                         mv.RMaxSize = ZoomLa.Common.DataConverter.CLng(dlHousePersonNum.SelectedValue);
@@ -651,6 +655,15 @@ namespace ASP {
         }
         
         protected void btnUpload_Click(object sender, System.EventArgs e) {
+            if ((!(string.IsNullOrEmpty(Request.QueryString["ID"])) 
+                        == true)) {
+                ZoomLa.Model.M_VideoInfo mo = bnvi.GetSelect(ZoomLa.Common.DataConverter.CLng(Request.QueryString["ID"]));
+                if (((mo.ComapnyID != buser.GetLogin().UserID) 
+                            && (mo.UserID != buser.GetLogin().UserID))) {
+                    ZoomLa.Common.function.WriteErrMsg("您没有权限修改此视频");
+                    return;
+                }
+            }
             bool isupload = false;
             string savePath = "/CN/galmerel/video/";
             string serverPath = Server.MapPath(savePath);
@@ -680,7 +693,7 @@ namespace ASP {
                 }
                 if ((isupload == true)) {
                     try {
-                        string fileName = (System.DateTime.Now.ToString("yyyyMMddhhmmss") + System.IO.Path.GetExtension(FileUpload1.FileName).ToLower());
+                        string fileName = (System.DateTime.Now.ToString("yyyyMMddHHmmss") + System.IO.Path.GetExtension(FileUpload1.FileName).ToLower());
                         FileUpload1.SaveAs((serverPath + fileName));
                         ZoomLa.Model.M_UserInfo mu = new ZoomLa.Model.M_UserInfo();
                         mu = buser.GetLogin();
@@ -770,6 +783,9 @@ namespace ASP {
             if ((IsPostBack != true)) {
                 if ((!(string.IsNullOrEmpty(Request.QueryString["ID"])) 
                             == true)) {
+                    if ((vll.GetSelect(System.Convert.ToInt32(Request.QueryString["ID"])).ComapnyID != buser.GetLogin().UserID)) {
+                        ZoomLa.Common.function.WriteErrMsg("您没有权限删除此视频房间");
+                    }
                     vll.GetDelete(System.Convert.ToInt32(Request.QueryString["ID"]));
                     Response.Write("<script>alert(\'删除成功！\');</script>");
                 }
