@@ -658,8 +658,9 @@ namespace ASP {
             if ((!(string.IsNullOrEmpty(Request.QueryString["ID"])) 
                         == true)) {
                 ZoomLa.Model.M_VideoInfo mo = bnvi.GetSelect(ZoomLa.Common.DataConverter.CLng(Request.QueryString["ID"]));
-                if (((mo.ComapnyID != buser.GetLogin().UserID) 
-                            && (mo.UserID != buser.GetLogin().UserID))) {
+                int userID = buser.GetLogin().UserID;
+                if (((mo.ComapnyID != userID) 
+                            && (mo.UserID != userID))) {
                     ZoomLa.Common.function.WriteErrMsg("您没有权限修改此视频");
                     return;
                 }
