@@ -1,0 +1,39 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Web;
+using System.Web.Caching;
+using System.Web.Management;
+using System.Web.Profile;
+using System.Web.Security;
+using System.Web.SessionState;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+
+using ZoomLa.BLL;
+using ZoomLa.Common;
+using ZoomLa.Components;
+
+namespace ASP {
+    public class CN_galmerel_Content_GalmerelGuid : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState {
+        
+        protected global::System.Web.UI.HtmlControls.HtmlForm formGuide;
+        
+        protected new System.Web.Profile.DefaultProfile Profile {
+            get {
+                return ((System.Web.Profile.DefaultProfile)(this.Context.Profile));
+            }
+        }
+        
+        protected ASP.global_asax ApplicationInstance {
+            get {
+                return ((ASP.global_asax)(this.Context.ApplicationInstance));
+            }
+        }
+        
+        protected void Page_Load(object sender, System.EventArgs e) {
+        }
+    }
+}
