@@ -71,11 +71,3 @@ namespace Controls
     {
     }
 }
-
-namespace ASP
-{
-    /// <summary>The application class that the App_Web pages name; the site has no Global.asax of its own.</summary>
-    public class global_asax : HttpApplication
-    {
-    }
-}

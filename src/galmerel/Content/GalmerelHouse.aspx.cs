@@ -33,15 +33,15 @@ namespace ASP {
         
         private ZoomLa.BLL.B_Admin badmin = new ZoomLa.BLL.B_Admin();
         
-        protected new System.Web.Profile.DefaultProfile Profile {
+        protected System.Web.Profile.DefaultProfile Profile {
             get {
                 return ((System.Web.Profile.DefaultProfile)(this.Context.Profile));
             }
         }
         
-        protected ASP.global_asax ApplicationInstance {
+        protected System.Web.HttpApplication ApplicationInstance {
             get {
-                return ((ASP.global_asax)(this.Context.ApplicationInstance));
+                return this.Context.ApplicationInstance;
             }
         }
         

@@ -37,15 +37,15 @@ namespace ASP {
             }
         }
         
-        protected new System.Web.Profile.DefaultProfile Profile {
+        protected System.Web.Profile.DefaultProfile Profile {
             get {
                 return ((System.Web.Profile.DefaultProfile)(this.Context.Profile));
             }
         }
         
-        protected ASP.global_asax ApplicationInstance {
+        protected System.Web.HttpApplication ApplicationInstance {
             get {
-                return ((ASP.global_asax)(this.Context.ApplicationInstance));
+                return this.Context.ApplicationInstance;
             }
         }
     }
