@@ -88,7 +88,6 @@ namespace ASP {
             if ((IsPostBack == true)) {
                 System.Data.DataTable dt = bll.Select_Where(("ComapnyID=" + buser.GetLogin().UserID), "*", "");
                 Bind(dt);
-                Bind(dt);
             }
         }
     }

@@ -60,7 +60,7 @@ namespace ASP {
                     Response.Write("<script>alert(\'删除成功！\');</script>");
                 }
                 int userID = buser.GetLogin().UserID;
-                System.Data.DataTable dt = vll.Select_Where(("ComapnyID=" + (userID + "")), "*", "");
+                System.Data.DataTable dt = vll.Select_Where(("ComapnyID=" + userID), "*", "");
                 Bind(dt);
             }
         }
@@ -104,9 +104,9 @@ namespace ASP {
                 Nextpage.Enabled = true;
             }
             Toppage.Text = "<a href=?Currentpage=0>首页</a>";
-            Nextpage.Text = ("<a href=?Currentpage=" + (prepage + "") + ">上一页</a>");
-            Downpage.Text = ("<a href=?Currentpage=" + (downpage + "") + ">下一页</a>");
-            Endpage.Text = ("<a href=?Currentpage=" + (endpage + "") + ">尾页</a>");
+            Nextpage.Text = ("<a href=?Currentpage=" + prepage + ">上一页</a>");
+            Downpage.Text = ("<a href=?Currentpage=" + downpage + ">下一页</a>");
+            Endpage.Text = ("<a href=?Currentpage=" + endpage + ">尾页</a>");
             Nowpage.Text = currentpage.ToString();
             PageSize.Text = pagecount.ToString();
             pagess.Text = objpds.PageSize.ToString();
@@ -136,13 +136,12 @@ namespace ASP {
         
         protected string GetStatus(string status) {
             string st = "";
-            string status1 = status;
-            if ((status1 != null)) {
-                if ((status1 == "0")) {
+            if ((status != null)) {
+                if ((status == "0")) {
                     st = "未审核";
                 }
                 else {
-                    if ((status1 == "1")) {
+                    if ((status == "1")) {
                         st = "已审核";
                     }
                 }

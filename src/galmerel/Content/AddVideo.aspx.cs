@@ -110,8 +110,7 @@ namespace ASP {
                     try {
                         string fileName = (System.DateTime.Now.ToString("yyyyMMddHHmmss") + System.IO.Path.GetExtension(FileUpload1.FileName).ToLower());
                         FileUpload1.SaveAs((serverPath + fileName));
-                        ZoomLa.Model.M_UserInfo mu = new ZoomLa.Model.M_UserInfo();
-                        mu = buser.GetLogin();
+                        ZoomLa.Model.M_UserInfo mu = buser.GetLogin();
                         mnvi.Vinfo = txtVd.Text;
                         mnvi.VidTitle = txtVn.Text;
                         mnvi.VideoUrl = (savePath + fileName);

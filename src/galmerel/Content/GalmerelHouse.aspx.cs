@@ -52,26 +52,25 @@ namespace ASP {
                     string vid = Request.QueryString["id"];
                     string menu = Request.QueryString["menu"];
                     ZoomLa.Model.M_VideoHouse mv = bnvh.GetSelect(ZoomLa.Common.DataConverter.CLng(vid));
-                    string menu1 = menu;
-                    if ((menu1 != null)) {
-                        if ((menu1 == "open")) {
+                    if ((menu != null)) {
+                        if ((menu == "open")) {
                             mv.Expires = 1;
                             bnvh.GetUpdate(mv);
                             Response.Write("<script>alert(\'开启成功\');location.href=\'GalmerelHouse.aspx\';</script>");
                         }
                         else {
-                            if ((menu1 == "close")) {
+                            if ((menu == "close")) {
                                 mv.Expires = 0;
                                 bnvh.GetUpdate(mv);
                                 Response.Write("<script>alert(\'关闭成功\');location.href=\'GalmerelHouse.aspx\';</script>");
                             }
                             else {
-                                if ((menu1 == "del")) {
+                                if ((menu == "del")) {
                                     bnvh.GetDelete(mv.Rid);
                                     Response.Write("<script>alert(\'删除成功\');location.href=\'GalmerelHouse.aspx\';</script>");
                                 }
                                 else {
-                                    if ((menu1 == "reok")) {
+                                    if ((menu == "reok")) {
                                         ZoomLa.Model.M_VideoHouseApply mvha = new ZoomLa.Model.M_VideoHouseApply();
                                         mvha.Addtime = mv.Addtime;
                                         mvha.ComapnyID = mv.ComapnyID;
@@ -155,26 +154,25 @@ namespace ASP {
                     string vid = Request.QueryString["id"];
                     string menu = Request.QueryString["menu"];
                     ZoomLa.Model.M_VideoHouse mv = bnvh.GetSelect(ZoomLa.Common.DataConverter.CLng(vid));
-                    string menu1 = menu;
-                    if ((menu1 != null)) {
-                        if ((menu1 == "open")) {
+                    if ((menu != null)) {
+                        if ((menu == "open")) {
                             mv.Expires = 1;
                             bnvh.GetUpdate(mv);
                             Response.Write("<script>alert(\'开启成功\');location.href=\'GalmerelHouse.aspx\';</script>");
                         }
                         else {
-                            if ((menu1 == "close")) {
+                            if ((menu == "close")) {
                                 mv.Expires = 0;
                                 bnvh.GetUpdate(mv);
                                 Response.Write("<script>alert(\'关闭成功\');location.href=\'GalmerelHouse.aspx\';</script>");
                             }
                             else {
-                                if ((menu1 == "del")) {
+                                if ((menu == "del")) {
                                     bnvh.GetDelete(mv.Rid);
                                     Response.Write("<script>alert(\'删除成功\');location.href=\'GalmerelHouse.aspx\';</script>");
                                 }
                                 else {
-                                    if ((menu1 == "reok")) {
+                                    if ((menu == "reok")) {
                                         ZoomLa.Model.M_VideoHouseApply mvha = new ZoomLa.Model.M_VideoHouseApply();
                                         mvha.Addtime = mv.Addtime;
                                         mvha.ComapnyID = mv.ComapnyID;

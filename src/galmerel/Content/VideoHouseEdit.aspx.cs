@@ -55,7 +55,7 @@ namespace ASP {
                 case 1:
                     if ((IsPostBack != true)) {
                         System.Data.DataTable listdt = jll.Select_Where((("JSclass=" + userID) 
-                                        + (" and JSclass not in (select RJob from ZL_VideoHouse)" + "")), "*", "");
+                                        + " and JSclass not in (select RJob from ZL_VideoHouse)"), "*", "");
                         Position.DataSource = listdt;
                         Position.DataTextField = "Jname";
                         Position.DataValueField = "Jid";
@@ -71,7 +71,7 @@ namespace ASP {
                         == true)) {
                 if ((IsPostBack != true)) {
                     int nid = ZoomLa.Common.DataConverter.CLng(Request.QueryString["EidteID"]);
-                    System.Data.DataTable dt = bnvh.Select_Where(("Rid=" + (nid + "")), "*", "");
+                    System.Data.DataTable dt = bnvh.Select_Where(("Rid=" + nid), "*", "");
                     if ((dt.Rows.Count > 0)) {
                         ZoomLa.Model.M_VideoHouse me = hll.GetSelect(ZoomLa.Common.DataConverter.CLng(Request.QueryString["EidteID"]));
                         if ((me.ComapnyID == userID)) {

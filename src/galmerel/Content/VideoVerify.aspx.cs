@@ -46,13 +46,8 @@ namespace ASP {
                         Response.Write("<script>alert(\'删除成功\');</script>");
                     }
                 }
-                System.Data.DataTable dt = new System.Data.DataTable();
-                dt = bnvi.Select_All();
+                System.Data.DataTable dt = bnvi.Select_All();
                 Bind(dt);
-                if ((!(dt == null) 
-                            == true)) {
-                    dt.Dispose();
-                }
                 if ((dt != null)) {
                     dt.Dispose();
                 }
@@ -85,13 +80,12 @@ namespace ASP {
         
         protected string GetStatus(string status) {
             string st = "";
-            string status1 = status;
-            if ((status1 != null)) {
-                if ((status1 == "0")) {
+            if ((status != null)) {
+                if ((status == "0")) {
                     st = "待审核";
                 }
                 else {
-                    if ((status1 == "1")) {
+                    if ((status == "1")) {
                         st = "审核通过";
                     }
                 }
@@ -118,8 +112,7 @@ namespace ASP {
                     }
                 }
             }
-            System.Data.DataTable dt = new System.Data.DataTable();
-            dt = bnvi.Select_All();
+            System.Data.DataTable dt = bnvi.Select_All();
             Bind(dt);
         }
         
