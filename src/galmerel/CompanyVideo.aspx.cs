@@ -42,10 +42,10 @@ namespace ASP {
         protected void Page_Load(object sender, System.EventArgs e) {
             buser.CheckIsLogin();
             ZoomLa.Model.M_UserInfo mu = buser.GetLogin();
-            if ((mu.IsNull == true)) {
+            if (mu.IsNull) {
                 Response.Redirect("Login.aspx");
             }
-            if ((IsPostBack != true)) {
+            if (!IsPostBack) {
                 System.Data.DataTable dt = bll.Select_Where(("ComapnyID=" + buser.GetLogin().UserID), "*", "");
                 Bind(dt);
                 if ((dt != null)) {
@@ -82,10 +82,10 @@ namespace ASP {
             gvVideo.PageIndex = e.NewPageIndex;
             buser.CheckIsLogin();
             ZoomLa.Model.M_UserInfo mu = buser.GetLogin();
-            if ((mu.IsNull == true)) {
+            if (mu.IsNull) {
                 Response.Redirect("Login.aspx");
             }
-            if ((IsPostBack == true)) {
+            if (IsPostBack) {
                 System.Data.DataTable dt = bll.Select_Where(("ComapnyID=" + buser.GetLogin().UserID), "*", "");
                 Bind(dt);
             }

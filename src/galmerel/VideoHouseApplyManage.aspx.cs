@@ -50,9 +50,8 @@ namespace ASP {
         protected void Page_Load(object sender, System.EventArgs e) {
             ZoomLa.Common.function.SetPageNoCache();
             buser.CheckIsLogin();
-            if ((IsPostBack != true)) {
-                if ((!(string.IsNullOrEmpty(Request.QueryString["ID"])) 
-                            == true)) {
+            if (!IsPostBack) {
+                if (!string.IsNullOrEmpty(Request.QueryString["ID"])) {
                     if ((vll.GetSelect(System.Convert.ToInt32(Request.QueryString["ID"])).ComapnyID != buser.GetLogin().UserID)) {
                         ZoomLa.Common.function.WriteErrMsg("您没有权限删除此视频房间");
                     }
@@ -110,7 +109,7 @@ namespace ASP {
             Nowpage.Text = currentpage.ToString();
             PageSize.Text = pagecount.ToString();
             pagess.Text = objpds.PageSize.ToString();
-            if ((this.Page.IsPostBack != true)) {
+            if (!this.Page.IsPostBack) {
                 for (int i = 1; (i <= pagecount); i++) {
                     this.DropDownList1.Items.Add(i.ToString());
                 }

@@ -42,12 +42,11 @@ namespace ASP {
         protected void Page_Load(object sender, System.EventArgs e) {
             buser.CheckIsLogin();
             ZoomLa.Model.M_UserInfo mu = buser.GetLogin();
-            if ((mu.IsNull == true)) {
+            if (mu.IsNull) {
                 Response.Redirect("Login.aspx");
             }
-            if ((IsPostBack != true)) {
-                if ((!(string.IsNullOrEmpty(Request.QueryString["ID"])) 
-                            == true)) {
+            if (!IsPostBack) {
+                if (!string.IsNullOrEmpty(Request.QueryString["ID"])) {
                     string vid = Request.QueryString["ID"];
                     ZoomLa.Model.M_VideoInfo mv = bnvi.GetSelect(ZoomLa.Common.DataConverter.CLng(vid));
                     txtVn.Text = mv.VidTitle;
@@ -69,8 +68,7 @@ namespace ASP {
         }
         
         protected void btnUpload_Click(object sender, System.EventArgs e) {
-            if ((!(string.IsNullOrEmpty(Request.QueryString["ID"])) 
-                        == true)) {
+            if (!string.IsNullOrEmpty(Request.QueryString["ID"])) {
                 ZoomLa.Model.M_VideoInfo mo = bnvi.GetSelect(ZoomLa.Common.DataConverter.CLng(Request.QueryString["ID"]));
                 int userID = buser.GetLogin().UserID;
                 if (((mo.ComapnyID != userID) 
@@ -84,7 +82,7 @@ namespace ASP {
             string serverPath = Server.MapPath(savePath);
             string fileExt;
             string ext;
-            if ((FileUpload1.HasFile == true)) {
+            if (FileUpload1.HasFile) {
                 if ((FileUpload1.PostedFile.ContentLength > (ZoomLa.Components.SiteConfig.SiteOption.UploadMdaMaxSize * 1024))) {
                     Response.Write("<script type=\'text/javascript\'>window.alert(\'文件大小超过限定文件大小！请重新选择上传文件\')</script>");
                     return;
@@ -96,17 +94,15 @@ namespace ASP {
                 string[] arrUpexts = strUpexts.Split(lStrSeparate);
                 for (int i = 0; (i < arrUpexts.Length); i++) {
                     ext = arrUpexts[i];
-                    if ((!(ext.Contains(".")) 
-                                == true)) {
+                    if (!ext.Contains(".")) {
                         ext = ("." + ext);
                     }
-                    if ((fileExt.Equals(ext) 
-                                == true)) {
+                    if (fileExt.Equals(ext)) {
                         isupload = true;
                         break;
                     }
                 }
-                if ((isupload == true)) {
+                if (isupload) {
                     try {
                         string fileName = (System.DateTime.Now.ToString("yyyyMMddHHmmss") + System.IO.Path.GetExtension(FileUpload1.FileName).ToLower());
                         FileUpload1.SaveAs((serverPath + fileName));
@@ -114,8 +110,7 @@ namespace ASP {
                         mnvi.Vinfo = txtVd.Text;
                         mnvi.VidTitle = txtVn.Text;
                         mnvi.VideoUrl = (savePath + fileName);
-                        if ((!(string.IsNullOrEmpty(Request.QueryString["ID"])) 
-                                    == true)) {
+                        if (!string.IsNullOrEmpty(Request.QueryString["ID"])) {
                             ZoomLa.Model.M_VideoInfo mv = bnvi.GetSelect(ZoomLa.Common.DataConverter.CLng(Request.QueryString["ID"]));
                             mnvi.Vid = mv.Vid;
                             mnvi.Uploadtime = mv.Uploadtime;
@@ -149,8 +144,7 @@ namespace ASP {
                 }
             }
             else {
-                if ((!(string.IsNullOrEmpty(Request.QueryString["ID"])) 
-                            == true)) {
+                if (!string.IsNullOrEmpty(Request.QueryString["ID"])) {
                     ZoomLa.Model.M_VideoInfo mnvi = bnvi.GetSelect(ZoomLa.Common.DataConverter.CLng(Request.QueryString["ID"]));
                     mnvi.Vinfo = txtVd.Text;
                     mnvi.VidTitle = txtVn.Text;

@@ -47,7 +47,7 @@ namespace ASP {
         
         protected void Page_Load(object sender, System.EventArgs e) {
             badmin.CheckIsLogin();
-            if ((IsPostBack != true)) {
+            if (!IsPostBack) {
                 if ((Request.QueryString["menu"] != null)) {
                     string vid = Request.QueryString["id"];
                     string menu = Request.QueryString["menu"];
@@ -92,8 +92,7 @@ namespace ASP {
                     }
                 }
                 System.Data.DataTable ds = bnvh.Select_Where("Ristrue=1", "*", "Rid desc");
-                if ((!(ds == null) 
-                            == true)) {
+                if (ds != null) {
                     Bind(ds);
                     ds.Dispose();
                 }
@@ -149,7 +148,7 @@ namespace ASP {
         protected void gvCard_PageIndexChanging(object sender, System.Web.UI.WebControls.GridViewPageEventArgs e) {
             gvCard.PageIndex = e.NewPageIndex;
             badmin.CheckIsLogin();
-            if ((IsPostBack != true)) {
+            if (!IsPostBack) {
                 if ((Request.QueryString["menu"] != null)) {
                     string vid = Request.QueryString["id"];
                     string menu = Request.QueryString["menu"];

@@ -31,8 +31,7 @@ namespace ASP {
         
         protected void Page_Load(object sender, System.EventArgs e) {
             buser.CheckIsLogin();
-            if ((!(string.IsNullOrEmpty(Request.QueryString["ViewID"])) 
-                        == true)) {
+            if (!string.IsNullOrEmpty(Request.QueryString["ViewID"])) {
                 int RoomID = System.Convert.ToInt32(Request.QueryString["ViewID"]);
             }
         }

@@ -53,7 +53,7 @@ namespace ASP {
                     Response.End();
                     break;
                 case 1:
-                    if ((IsPostBack != true)) {
+                    if (!IsPostBack) {
                         System.Data.DataTable listdt = jll.Select_Where((("JSclass=" + userID) 
                                         + " and JSclass not in (select RJob from ZL_VideoHouse)"), "*", "");
                         Position.DataSource = listdt;
@@ -67,9 +67,8 @@ namespace ASP {
                     Response.End();
                     break;
             }
-            if ((!(string.IsNullOrEmpty(Request.QueryString["EidteID"])) 
-                        == true)) {
-                if ((IsPostBack != true)) {
+            if (!string.IsNullOrEmpty(Request.QueryString["EidteID"])) {
+                if (!IsPostBack) {
                     int nid = ZoomLa.Common.DataConverter.CLng(Request.QueryString["EidteID"]);
                     System.Data.DataTable dt = bnvh.Select_Where(("Rid=" + nid), "*", "");
                     if ((dt.Rows.Count > 0)) {
@@ -114,8 +113,7 @@ namespace ASP {
             System.Data.DataTable dt;
             ZoomLa.Model.M_VideoHouse mv;
             int vid = ZoomLa.Common.DataConverter.CLng(Position.SelectedValue);
-            if ((!(string.IsNullOrEmpty(Request.Form["rid"])) 
-                        == true)) {
+            if (!string.IsNullOrEmpty(Request.Form["rid"])) {
                 dt = bnvh.Select_Where(("RJob=" + vid), "RJob", "");
                 if ((Request.Form["rid"] != null)) {
                     if ((ZoomLa.Common.DataConverter.CLng(Request.Form["rid"]) > 0)) {

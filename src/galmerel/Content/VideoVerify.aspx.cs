@@ -31,17 +31,15 @@ namespace ASP {
         
         protected void Page_Load(object sender, System.EventArgs e) {
             badmin.CheckIsLogin();
-            if ((IsPostBack != true)) {
-                if ((!(string.IsNullOrEmpty(Request.QueryString["ok"])) 
-                            == true)) {
+            if (!IsPostBack) {
+                if (!string.IsNullOrEmpty(Request.QueryString["ok"])) {
                     mnvi = bnvi.GetSelect(System.Convert.ToInt32(Request.QueryString["ok"]));
                     mnvi.State = 1;
                     bnvi.GetUpdate(mnvi);
                     Response.Write("<script>alert(\'审核通过\');</script>");
                 }
                 else {
-                    if ((!(string.IsNullOrEmpty(Request.QueryString["del"])) 
-                                == true)) {
+                    if (!string.IsNullOrEmpty(Request.QueryString["del"])) {
                         bnvi.GetDelete(System.Convert.ToInt32(Request.QueryString["del"]));
                         Response.Write("<script>alert(\'删除成功\');</script>");
                     }
@@ -96,17 +94,15 @@ namespace ASP {
         protected void gvCard_PageIndexChanging(object sender, System.Web.UI.WebControls.GridViewPageEventArgs e) {
             gvCard.PageIndex = e.NewPageIndex;
             badmin.CheckIsLogin();
-            if ((IsPostBack != true)) {
-                if ((!(string.IsNullOrEmpty(Request.QueryString["ok"])) 
-                            == true)) {
+            if (!IsPostBack) {
+                if (!string.IsNullOrEmpty(Request.QueryString["ok"])) {
                     mnvi = bnvi.GetSelect(System.Convert.ToInt32(Request.QueryString["ok"]));
                     mnvi.State = 1;
                     bnvi.GetUpdate(mnvi);
                     Response.Write("<script>alert(\'审核通过\');</script>");
                 }
                 else {
-                    if ((!(string.IsNullOrEmpty(Request.QueryString["del"])) 
-                                == true)) {
+                    if (!string.IsNullOrEmpty(Request.QueryString["del"])) {
                         bnvi.GetDelete(System.Convert.ToInt32(Request.QueryString["del"]));
                         Response.Write("<script>alert(\'删除成功\');</script>");
                     }
