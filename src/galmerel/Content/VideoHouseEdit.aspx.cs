@@ -117,16 +117,16 @@ namespace ASP {
                 dt = bnvh.Select_Where(("RJob=" + vid), "RJob", "");
                 if ((Request.Form["rid"] != null)) {
                     if ((ZoomLa.Common.DataConverter.CLng(Request.Form["rid"]) > 0)) {
-                        int houstPersonNum = 0;
+                        int housePersonNum = 0;
                         switch (ZoomLa.Common.DataConverter.CLng(dlHousePersonNum.SelectedValue)) {
                             case 5:
-                                houstPersonNum = 1;
+                                housePersonNum = 1;
                                 break;
                             case 10:
-                                houstPersonNum = 6;
+                                housePersonNum = 6;
                                 break;
                             case 30:
-                                houstPersonNum = 11;
+                                housePersonNum = 11;
                                 break;
                         }
                         mv = hll.GetSelect(ZoomLa.Common.DataConverter.CLng(Request.Form["rid"]));
@@ -137,7 +137,7 @@ namespace ASP {
                         mv.Rname = txtHouseName.Text;
                         mv.ComapnyID = buser.GetLogin().UserID;
                         mv.RMaxSize = ZoomLa.Common.DataConverter.CLng(dlHousePersonNum.SelectedValue);
-                        mv.RMinSize = houstPersonNum;
+                        mv.RMinSize = housePersonNum;
                         mv.Addtime = System.DateTime.Now;
                         bnvh.GetUpdate(mv);
                         Response.Write("<script>alert(\'修改房间信息成功！\');location.href=\'../CompanyHouseManage.aspx\';</script>");

@@ -30,10 +30,10 @@ public partial class CN_galmerel_Position_AddPosition : System.Web.UI.Page
             if (jid == 0)
             {
                 this.txtTitle.Text = "添加职位";
-                HiddenField hid_postitionid = new HiddenField();
-                hid_postitionid.ID = "Postitionid";
-                hid_postitionid.Value = "0";
-                Form.Controls.Add(hid_postitionid);
+                HiddenField hid_positionid = new HiddenField();
+                hid_positionid.ID = "Positionid";
+                hid_positionid.Value = "0";
+                Form.Controls.Add(hid_positionid);
             }
             else
             {
@@ -45,7 +45,7 @@ public partial class CN_galmerel_Position_AddPosition : System.Web.UI.Page
                 this.Jadd.Text = vinfo.Jadd;
                 this.Jendtime.Text = vinfo.Jendtime.ToString();
                 HiddenField hfpositionid = new HiddenField();
-                hfpositionid.ID = "Postitionidinput";
+                hfpositionid.ID = "Positionidinput";
                 hfpositionid.Value = jid.ToString();
                 Form.Controls.Add(hfpositionid);
 
@@ -54,7 +54,7 @@ public partial class CN_galmerel_Position_AddPosition : System.Web.UI.Page
     }
     protected void EBtnSubmit_Click(object sender, EventArgs e)
     {
-        int jid = DataConverter.CLng(Request.Form["Postitionidinput"]);
+        int jid = DataConverter.CLng(Request.Form["Positionidinput"]);
         if (jid > 0)
         {
             M_VJobInfo vinfo = vll.GetSelect(jid);
