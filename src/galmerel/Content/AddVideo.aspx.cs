@@ -89,9 +89,7 @@ namespace ASP {
                 }
                 fileExt = System.IO.Path.GetExtension(FileUpload1.FileName).ToLower();
                 string strUpexts = ZoomLa.Components.SiteConfig.SiteOption.UploadMdaExts;
-                char[] lStrSeparate = new char[1];
-                lStrSeparate[0] = '|';
-                string[] arrUpexts = strUpexts.Split(lStrSeparate);
+                string[] arrUpexts = strUpexts.Split('|');
                 for (int i = 0; (i < arrUpexts.Length); i++) {
                     ext = arrUpexts[i];
                     if (!ext.Contains(".")) {
