@@ -52,7 +52,7 @@ namespace ASP {
             buser.CheckIsLogin();
             if (!IsPostBack) {
                 if (!string.IsNullOrEmpty(Request.QueryString["ID"])) {
-                    if ((vll.GetSelect(System.Convert.ToInt32(Request.QueryString["ID"])).ComapnyID != buser.GetLogin().UserID)) {
+                    if (vll.GetSelect(System.Convert.ToInt32(Request.QueryString["ID"])).ComapnyID != buser.GetLogin().UserID) {
                         ZoomLa.Common.function.WriteErrMsg("您没有权限删除此视频房间");
                     }
                     vll.GetDelete(System.Convert.ToInt32(Request.QueryString["ID"]));

@@ -71,8 +71,7 @@ namespace ASP {
             if (!string.IsNullOrEmpty(Request.QueryString["ID"])) {
                 ZoomLa.Model.M_VideoInfo mo = bnvi.GetSelect(ZoomLa.Common.DataConverter.CLng(Request.QueryString["ID"]));
                 int userID = buser.GetLogin().UserID;
-                if (((mo.ComapnyID != userID) 
-                            && (mo.UserID != userID))) {
+                if (mo.ComapnyID != userID && mo.UserID != userID) {
                     ZoomLa.Common.function.WriteErrMsg("您没有权限修改此视频");
                     return;
                 }

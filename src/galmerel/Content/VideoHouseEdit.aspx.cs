@@ -130,7 +130,7 @@ namespace ASP {
                                 break;
                         }
                         mv = hll.GetSelect(ZoomLa.Common.DataConverter.CLng(Request.Form["rid"]));
-                        if ((mv.ComapnyID != buser.GetLogin().UserID)) {
+                        if (mv.ComapnyID != buser.GetLogin().UserID) {
                             ZoomLa.Common.function.WriteErrMsg("您没有权限修改此视频房间");
                             return;
                         }
